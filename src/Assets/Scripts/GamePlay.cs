@@ -28,7 +28,7 @@ public class GamePlay : MonoBehaviour {
 	
 	int jerkTime;
 	
-	int fireTime;
+	float fireTime;
 
 	int i;
 	
@@ -248,7 +248,7 @@ public class GamePlay : MonoBehaviour {
 						istexFire = false;
 						if (isFire) {
 							isFire = false;
-							fireTime = (int)(Time.time + 1);
+							fireTime = Time.time + 1;
 		
 							if (counterReloadSniper > 5) {
 								showSniperAim = false;
@@ -301,7 +301,7 @@ public class GamePlay : MonoBehaviour {
 						istexFire = false;
 						if (isFire) {
 							isFire = false;
-							fireTime = (int)(Time.time + 1);
+							fireTime = Time.time + 1;
 							
 							if (counterReloadGun > 5) {
 								counterReloadGun = 0;
@@ -409,7 +409,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring10 = true;
 					wayPoint1[0].GetComponent<Animation>().Play("Fire");
 					wayPoint1[0].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 			if(isfiring10){
@@ -436,7 +436,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring20 = true;
 					wayPoint2[0].GetComponent<Animation>().Play("Fire");
 					wayPoint2[0].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		
@@ -446,7 +446,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring21 = true;
 					wayPoint2[1].GetComponent<Animation>().Play("Fire");
 					wayPoint2[1].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		if(isfiring20){
@@ -482,7 +482,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring30 = true;
 					wayPoint3[0].GetComponent<Animation>().Play("Fire");
 					wayPoint3[0].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		
@@ -490,7 +490,7 @@ public class GamePlay : MonoBehaviour {
 				isfiring31 = true;
 				wayPoint3[1].GetComponent<Animation>().Play("Fire");
 			wayPoint3[1].GetComponent<AudioSource>().enabled = true;
-				playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+				playerPower = (int)(playerPower - Time.deltaTime*3f);
 		}
 		if(enemyPower[5] > 0){
 			if(!(Vector3.Distance(wayPoint3[2].transform.position,transform.position)>=14))
@@ -498,7 +498,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring32 = true;
 					wayPoint3[2].GetComponent<Animation>().Play("Fire");
 					wayPoint3[2].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		
@@ -542,7 +542,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring40 = true;
 					wayPoint4[0].GetComponent<Animation>().Play("Fire");
 					wayPoint4[0].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		
@@ -552,7 +552,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring41 = true;
 					wayPoint4[1].GetComponent<Animation>().Play("Fire");
 					wayPoint4[1].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		if(enemyPower[8] > 0){
@@ -561,14 +561,14 @@ public class GamePlay : MonoBehaviour {
 					isfiring42 = true;
 					wayPoint4[2].GetComponent<Animation>().Play("Fire");
 					wayPoint4[2].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		if(enemyPower[9] > 0){
 				isfiring43 = true;
 				wayPoint4[3].GetComponent<Animation>().Play("Fire");
 			wayPoint4[3].GetComponent<AudioSource>().enabled = true;
-				playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+				playerPower = (int)(playerPower - Time.deltaTime*3f);
 		}
 		
 		
@@ -620,7 +620,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring50 = true;
 					wayPoint5[0].GetComponent<Animation>().Play("Fire");
 					wayPoint5[0].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		
@@ -630,7 +630,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring51 = true;
 					wayPoint5[1].GetComponent<Animation>().Play("Fire");
 					wayPoint5[1].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		if(enemyPower[12] > 0){
@@ -639,7 +639,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring52 = true;
 					wayPoint5[2].GetComponent<Animation>().Play("Fire");
 					wayPoint5[2].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		if(enemyPower[13] > 0){
@@ -648,7 +648,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring53 = true;
 					wayPoint5[3].GetComponent<Animation>().Play("Fire");
 					wayPoint5[3].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		if(enemyPower[14] > 0){
@@ -657,7 +657,7 @@ public class GamePlay : MonoBehaviour {
 					isfiring54 = true;
 					wayPoint5[4].GetComponent<Animation>().Play("Fire");
 					wayPoint5[4].GetComponent<AudioSource>().enabled = true;
-					playerPower = (int)(playerPower - Time.deltaTime*3e-12f);
+					playerPower = (int)(playerPower - Time.deltaTime*3f);
 				}
 		}
 		
