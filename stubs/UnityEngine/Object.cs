@@ -37,7 +37,7 @@ namespace UnityEngine
 		internal readonly List<Component> components = new List<Component>();
 
 		public bool activeSelf { get; private set; } = true;
-		public bool activeInHierarchy => activeSelf && !destroyed && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
+		public bool activeInHierarchy => activeSelf && (transform.parent == null || transform.parent.gameObject.activeInHierarchy);
 
 		public GameObject(string name)
 		{
@@ -54,7 +54,7 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			var component = new T { gameObject = this, name = name };
+			var component = new T { gameObject = this };
 			components.Add(component);
 			Player.Call(component, "Awake");
 			return component;

@@ -20,11 +20,10 @@ namespace UnityEngine
 		public static readonly List<string> screen = new List<string>();
 		public static bool quit;
 
+		// The program's start: no scene yet, time at zero, and the PlayerPrefs that the last run saved.
 		public static void Boot()
 		{
-			foreach (var obj in objects.ToArray())
-				Kill(obj);
-			destroys.Clear();
+			Unload();
 			started.Clear();
 			scenes.Clear();
 			screen.Clear();
@@ -36,6 +35,7 @@ namespace UnityEngine
 
 		public static void Register(string scene, Action build) => scenes[scene] = build;
 
+		// The host's input: each tap, drag or key is one frame.
 		public static void Tap(float x, float y)
 		{
 			GUI.tap = new Vector2(x, y);
@@ -84,9 +84,7 @@ namespace UnityEngine
 				}
 			if (loading != null)
 			{
-				foreach (var obj in objects.ToArray())
-					Kill(obj);
-				destroys.Clear();
+				Unload();
 				scenes[loading]();
 				loading = null;
 			}
@@ -112,12 +110,18 @@ namespace UnityEngine
 						Call(b, method);
 		}
 
+		static void Unload()
+		{
+			foreach (var obj in objects.ToArray())
+				Kill(obj);
+			destroys.Clear();
+		}
+
 		static void Kill(GameObject obj)
 		{
 			obj.destroyed = true;
 			obj.components.ForEach(c => c.destroyed = true);
 			objects.Remove(obj);
-			coroutines.RemoveAll(co => co.owner.gameObject == obj);
 		}
 	}
 
