@@ -51,16 +51,17 @@ public static class Scenes
 			waves[wave] = new GameObject[wave + 1];
 			for (int i = 0; i <= wave; i++, n++)
 			{
+				var line = Quaternion.AngleAxis(angle[n], Vector3.up);
 				var enemy = waves[wave][i] = new GameObject("Enemy" + (wave + 1) + i) { tag = "Enemy" + (wave + 1) + i };
 				enemy.transform.parent = play.enemies.transform;
-				enemy.transform.position = Quaternion.AngleAxis(angle[n], Vector3.up) * new Vector3(0, 0, stand[n] + 30);
+				enemy.transform.position = line * new Vector3(0, 0, stand[n] + 30);
 				enemy.AddComponent<Collider>().radius = 1.2f;
 				enemy.AddComponent<Animation>();
 				enemy.AddComponent<AudioSource>().enabled = false;
 				var navigation = enemy.AddComponent<Navigation>();
 				navigation.navObj = enemy.AddComponent<NavMeshAgent>();
 				navigation.navTarget = new GameObject(enemy.name + "Stand");
-				navigation.navTarget.transform.position = Quaternion.AngleAxis(angle[n], Vector3.up) * new Vector3(0, 0, stand[n]);
+				navigation.navTarget.transform.position = line * new Vector3(0, 0, stand[n]);
 				enemy.SetActive(false);
 				play.enemyPower[n] = 2;
 				if (wave == 4)
