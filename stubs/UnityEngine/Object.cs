@@ -54,7 +54,10 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
-			var component = new T { gameObject = this };
+			Screen.constructing = true;
+			var component = new T();
+			Screen.constructing = false;
+			component.gameObject = this;
 			components.Add(component);
 			Player.Call(component, "Awake");
 			return component;

@@ -133,8 +133,11 @@ namespace UnityEngine
 
 	public static class Screen
 	{
-		public static int width => 800;
-		public static int height => 480;
+		// As in Unity, a behaviour's constructor may not read the screen.
+		internal static bool constructing;
+
+		public static int width => constructing ? throw new InvalidOperationException("get_width is not allowed to be called from a MonoBehaviour constructor, call it in Awake or Start instead.") : 800;
+		public static int height => constructing ? throw new InvalidOperationException("get_height is not allowed to be called from a MonoBehaviour constructor, call it in Awake or Start instead.") : 480;
 	}
 
 	public enum KeyCode { Escape = 27 }
@@ -154,6 +157,8 @@ namespace UnityEngine
 		public static bool GetKeyUp(KeyCode key) => key == KeyCode.Escape && escape;
 
 		public static bool GetMouseButton(int button) => button == 0 && down;
+
+		public static int touchCount => down ? 1 : 0;
 
 		public static Touch GetTouch(int index) => new Touch { deltaPosition = delta };
 	}

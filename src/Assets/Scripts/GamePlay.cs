@@ -112,13 +112,10 @@ public class GamePlay : MonoBehaviour {
 
 	bool showAdOnce;
 
-	public GamePlay(){
+	void Awake(){
 		SW = Screen.width;
 		SH = Screen.height;
 		rectFire = new Rect(SW - SH * 0.237f, SH - SH * 0.9f, SH * 0.216f, SH * 0.216f);
-	}
-
-	void Awake(){
 		loadResources();
 		showAdOnce = false;
 	}

@@ -27,14 +27,13 @@ public class MouseLock : MonoBehaviour
 		maximumX = 360f;
 		minimumY = -20f;
 		maximumY = 20f;
-		rectRotate = new Rect( 0 , 0 , Screen.width - Screen.width*0.15f  , Screen.height);
 	}
 	
 	
 	void Update()
 	{
 		
-		 if(rectRotate.Contains(Input.mousePosition) && Input.GetMouseButton(0) && !GamePlay.isGameOver && !GamePlay.isPause)
+		 if(rectRotate.Contains(Input.mousePosition) && Input.GetMouseButton(0) && Input.touchCount > 0 && !GamePlay.isGameOver && !GamePlay.isPause)
 		 {
 				 if (axes == RotationAxes.MouseXAndY)
 				{
@@ -75,6 +74,7 @@ public class MouseLock : MonoBehaviour
 		if (GetComponent<Rigidbody>())
 			GetComponent<Rigidbody>().freezeRotation = true;
 		originalRotation = transform.localRotation;
+		rectRotate = new Rect( 0 , 0 , Screen.width - Screen.width*0.15f  , Screen.height);
 	}
 	
 	 
