@@ -54,9 +54,10 @@ namespace UnityEngine
 
 		public T AddComponent<T>() where T : Component, new()
 		{
+			T component;
 			Screen.constructing = true;
-			var component = new T();
-			Screen.constructing = false;
+			try { component = new T(); }
+			finally { Screen.constructing = false; }
 			component.gameObject = this;
 			components.Add(component);
 			Player.Call(component, "Awake");

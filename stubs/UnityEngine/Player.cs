@@ -136,8 +136,10 @@ namespace UnityEngine
 		// As in Unity, a behaviour's constructor may not read the screen.
 		internal static bool constructing;
 
-		public static int width => constructing ? throw new InvalidOperationException("get_width is not allowed to be called from a MonoBehaviour constructor, call it in Awake or Start instead.") : 800;
-		public static int height => constructing ? throw new InvalidOperationException("get_height is not allowed to be called from a MonoBehaviour constructor, call it in Awake or Start instead.") : 480;
+		public static int width => Read("get_width", 800);
+		public static int height => Read("get_height", 480);
+
+		static int Read(string getter, int value) => constructing ? throw new InvalidOperationException(getter + " is not allowed to be called from a MonoBehaviour constructor, call it in Awake or Start instead.") : value;
 	}
 
 	public enum KeyCode { Escape = 27 }
