@@ -17,18 +17,6 @@ public class MouseLock : MonoBehaviour
 	public Quaternion originalRotation;	// original rotation setter
 	
 	Rect rectRotate;	
- 	
- 	public MouseLock()
- 	{
-		axes = RotationAxes.MouseXAndY;
-		sensitivityX = 0.5f;
-		sensitivityY = 0.5f;
-		minimumX = -360f;
-		maximumX = 360f;
-		minimumY = -20f;
-		maximumY = 20f;
-	}
-	
 	
 	void Update()
 	{
