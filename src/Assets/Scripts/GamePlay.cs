@@ -401,7 +401,7 @@ public class GamePlay : MonoBehaviour {
 			generateWave1 = false;
 		}
 		if(enemyPower[0] > 0){
-			if(!(Vector3.Distance(wayPoint1[0].transform.position,transform.position)>=9.25f))
+			if(Vector3.Distance(wayPoint1[0].transform.position,transform.position)<9.25f)
 				{
 					isfiring10 = true;
 					wayPoint1[0].GetComponent<Animation>().Play("Fire");
@@ -428,7 +428,7 @@ public class GamePlay : MonoBehaviour {
 			generateWave2 = false;
 		}
 		if(enemyPower[1] > 0){
-			if(!(Vector3.Distance(wayPoint2[0].transform.position,transform.position)>=9))
+			if(Vector3.Distance(wayPoint2[0].transform.position,transform.position)<9)
 				{
 					isfiring20 = true;
 					wayPoint2[0].GetComponent<Animation>().Play("Fire");
@@ -438,7 +438,7 @@ public class GamePlay : MonoBehaviour {
 		}
 		
 		if(enemyPower[2] > 0){
-			if(!(Vector3.Distance(wayPoint2[1].transform.position,transform.position)>=13))
+			if(Vector3.Distance(wayPoint2[1].transform.position,transform.position)<13)
 				{
 					isfiring21 = true;
 					wayPoint2[1].GetComponent<Animation>().Play("Fire");
@@ -474,7 +474,7 @@ public class GamePlay : MonoBehaviour {
 			generateWave3 = false;
 		}
 		if(enemyPower[3] > 0){
-			if(!(Vector3.Distance(wayPoint3[0].transform.position,transform.position)>=15))
+			if(Vector3.Distance(wayPoint3[0].transform.position,transform.position)<15)
 				{
 					isfiring30 = true;
 					wayPoint3[0].GetComponent<Animation>().Play("Fire");
@@ -490,7 +490,7 @@ public class GamePlay : MonoBehaviour {
 				playerPower = (int)(playerPower - Time.deltaTime*3f);
 		}
 		if(enemyPower[5] > 0){
-			if(!(Vector3.Distance(wayPoint3[2].transform.position,transform.position)>=14))
+			if(Vector3.Distance(wayPoint3[2].transform.position,transform.position)<14)
 				{
 					isfiring32 = true;
 					wayPoint3[2].GetComponent<Animation>().Play("Fire");
@@ -534,7 +534,7 @@ public class GamePlay : MonoBehaviour {
 			generateWave4 = false;
 		}
 		if(enemyPower[6] > 0){
-			if(!(Vector3.Distance(wayPoint4[0].transform.position,transform.position)>=9.25f))
+			if(Vector3.Distance(wayPoint4[0].transform.position,transform.position)<9.25f)
 				{
 					isfiring40 = true;
 					wayPoint4[0].GetComponent<Animation>().Play("Fire");
@@ -544,7 +544,7 @@ public class GamePlay : MonoBehaviour {
 		}
 		
 		if(enemyPower[7] > 0){
-			if(!(Vector3.Distance(wayPoint4[1].transform.position,transform.position)>=14))
+			if(Vector3.Distance(wayPoint4[1].transform.position,transform.position)<14)
 				{
 					isfiring41 = true;
 					wayPoint4[1].GetComponent<Animation>().Play("Fire");
@@ -553,7 +553,7 @@ public class GamePlay : MonoBehaviour {
 				}
 		}
 		if(enemyPower[8] > 0){
-			if(!(Vector3.Distance(wayPoint4[2].transform.position,transform.position)>=20))
+			if(Vector3.Distance(wayPoint4[2].transform.position,transform.position)<20)
 				{
 					isfiring42 = true;
 					wayPoint4[2].GetComponent<Animation>().Play("Fire");
@@ -612,7 +612,7 @@ public class GamePlay : MonoBehaviour {
 			generateWave5 = false;
 		}
 		if(enemyPower[10] > 0){
-			if(!(Vector3.Distance(wayPoint5[0].transform.position,transform.position)>=14))
+			if(Vector3.Distance(wayPoint5[0].transform.position,transform.position)<14)
 				{
 					isfiring50 = true;
 					wayPoint5[0].GetComponent<Animation>().Play("Fire");
@@ -622,7 +622,7 @@ public class GamePlay : MonoBehaviour {
 		}
 		
 		if(enemyPower[11] > 0){
-			if(!(Vector3.Distance(wayPoint5[1].transform.position,transform.position)>=15))
+			if(Vector3.Distance(wayPoint5[1].transform.position,transform.position)<15)
 				{
 					isfiring51 = true;
 					wayPoint5[1].GetComponent<Animation>().Play("Fire");
@@ -631,7 +631,7 @@ public class GamePlay : MonoBehaviour {
 				}
 		}
 		if(enemyPower[12] > 0){
-			if(!(Vector3.Distance(wayPoint5[2].transform.position,transform.position)>=35))
+			if(Vector3.Distance(wayPoint5[2].transform.position,transform.position)<35)
 				{
 					isfiring52 = true;
 					wayPoint5[2].GetComponent<Animation>().Play("Fire");
@@ -640,7 +640,7 @@ public class GamePlay : MonoBehaviour {
 				}
 		}
 		if(enemyPower[13] > 0){
-			if(!(Vector3.Distance(wayPoint5[3].transform.position,transform.position)>=12))
+			if(Vector3.Distance(wayPoint5[3].transform.position,transform.position)<12)
 				{
 					isfiring53 = true;
 					wayPoint5[3].GetComponent<Animation>().Play("Fire");
@@ -649,7 +649,7 @@ public class GamePlay : MonoBehaviour {
 				}
 		}
 		if(enemyPower[14] > 0){
-			if(!(Vector3.Distance(wayPoint5[4].transform.position,transform.position)>=9.25f))
+			if(Vector3.Distance(wayPoint5[4].transform.position,transform.position)<9.25f)
 				{
 					isfiring54 = true;
 					wayPoint5[4].GetComponent<Animation>().Play("Fire");
